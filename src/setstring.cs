@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class setstring : MonoBehaviour {
+    public UnityEngine.UI.Text UItext;
+	public string uistring = string.Empty;
+	public string returnChar = string.Empty;
+	void Start () {
+	UItext.text = uistring;
+	}
+	
+	void Update () {
+	// Reapplied every frame so edits to uistring show at once.
+	UItext.text = uistring.Replace(returnChar, "\n");
+	}
+}
