@@ -16,7 +16,7 @@ public class EnableDisable : MonoBehaviour {
     }
     public void Enable_Object()
     {
-        for (int i = 0; i <Enable.Length-1; i++)
+        for (int i = 0; i <Enable.Length; i++)
         {
             Enable[i].SetActive(true);
         }

@@ -8,7 +8,7 @@ public class GamePlayManager : MonoBehaviour {
 	public LevelManager levelsManager;
 	public bool testMode = true;
 	public bool gameIsPaued = false;
-	public  VehicleManager vmgr;
+	public  activatevechle vmgr;
 
 	void Awake()
 	{

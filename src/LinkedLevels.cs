@@ -9,11 +9,12 @@ public class LinkedLevels : Level {
 	public GameObject[] disable;
 
 	/// <summary>
-	/// This hides the base OnEnable, so the base subscription to objective completion is not made
-	/// here.
+	/// This hides the base OnEnable, so it subscribes to objective completion itself; the base
+	/// OnDisable unsubscribes.
 	/// </summary>
 	void OnEnable()
 	{
+		LevelObject.Objective_Complete += objectiveCallBack;
 		if (enable.Length > 0) {
 			for (int i = 0; i < enable.Length; i++) {
 				enable [i].SetActive (true);

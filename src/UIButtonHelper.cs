@@ -21,11 +21,13 @@ public GameObject restore;
     }
 	 public void More_Apps(){
     Debug.Log ("[UIButtonHelper]           More_Apps");
-    Application.OpenURL(AGameUtils.MORE_APPS_URL);
+    Application.OpenURL(GameConstants.MORE_APPS_URL);
   }
     public void RateUs()
     {
         Debug.Log("[UIButtonHelper]           RateUs");
+        GameManager.instance.Rateus();
+        Application.OpenURL("market://details?id=" + GameConstants.PACKAGE_NAME);
     }
     /// <summary>
     /// Stores the rating under "rateUs", not GameManager's "Rateuskey", then swaps the rating
@@ -58,10 +60,14 @@ public GameObject restore;
     public void LoadNext_Level(int load_level)
     {
         Debug.Log("[UIButtonHelper]           LoadNext_Level");
+        GameManager.instance.IncrementLevel();
+        Application.LoadLevel(load_level);
     }
     public void Restart_Level(GameObject next)
     {
         Debug.Log("[UIButtonHelper]           Restart_Level");
+        next.SetActive(true);
+        Application.LoadLevel(Application.loadedLevel);
     }
     public void SetActive_True(GameObject obj)
     {

@@ -1,0 +1,3 @@
+public class ControlsSwitcher {
+	public static bool switched = false;
+}
