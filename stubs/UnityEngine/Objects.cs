@@ -21,10 +21,7 @@ namespace UnityEngine {
 
 		public static T FindObjectOfType<T> () where T : Component
 		{
-			foreach (GameObject go in Engine.objects)
-				if (go.activeInHierarchy && go.GetComponent<T> () != null)
-					return go.GetComponent<T> ();
-			return null;
+			return Engine.objects.Where (go => go.activeInHierarchy).Select (go => go.GetComponent<T> ()).FirstOrDefault (c => c != null);
 		}
 
 		// No scene is ever unloaded here, so every object stays already.

@@ -28,8 +28,10 @@ namespace UnityEngine {
 			hitInfo = new RaycastHit ();
 			Vector3 direction = ray.direction.normalized;
 			foreach (BoxCollider box in Engine.objects.Where (go => go.activeInHierarchy).SelectMany (go => go.components.OfType<BoxCollider> ())) {
+				if (!box.enabled || box.transform.root == skipRoot)
+					continue;
 				float distance = box.Entry (ray.origin, direction);
-				if (box.enabled && distance >= 0 && distance <= maxDistance && box.transform.root != skipRoot && (hitInfo.collider == null || distance < hitInfo.distance))
+				if (distance >= 0 && distance <= maxDistance && (hitInfo.collider == null || distance < hitInfo.distance))
 					hitInfo = new RaycastHit { collider = box, point = ray.origin + direction * distance, distance = distance };
 			}
 			return hitInfo.collider != null;
