@@ -41,6 +41,10 @@ public class BasicRayCast : MonoBehaviour
 			{
 				Drivebtn.SetActive(true);
 			}
+			else
+			{
+				Drivebtn.SetActive(false);
+			}
 			
 			// Raised on every frame the ray hits, not only the first.
 			if(Ray_Started_HittingCollider != null)

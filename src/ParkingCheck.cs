@@ -82,9 +82,12 @@ public class ParkingCheck : MonoBehaviour
 		if (timer <=0.0f ) {
 			check = false;
 			check2 = false;
-			// bar and barBG are used without null checks here, unlike in Start and Update.
-			bar.SetActive (false);
-			barBG.SetActive (false);
+			if (bar) {
+				bar.SetActive (false);
+			}
+			if (barBG) {
+				barBG.SetActive (false);
+			}
 			ControlsSwitcher.switched = false;
 			Debug.Log ("parking area is cleared: ");
 			foreach (GameObject obj in objectsToEnable) {
@@ -117,7 +120,9 @@ public class ParkingCheck : MonoBehaviour
 	{
 		if (bar) {
 			bar.SetActive (true);
-			barBG.SetActive (true);
+			if (barBG) {
+				barBG.SetActive (true);
+			}
 			// Bar shrinks from full to empty: with ParkingTime 5 and timer 2.5 the x scale is 0.5.
 			bar.transform.localScale = new Vector3 (timer / ParkingTime, 1f, 1f);
 		}

@@ -86,8 +86,8 @@ public class Way_Points : MonoBehaviour
 			objectToMoveTowards =path.nodes[currentNodeIndex]  ;
 		}  
 		
-		// On a circular path, reaching the last index jumps straight back to node 0.
-		if ((path.isCircular==true)&&(path.nodes.Length-1==currentNodeIndex))
+		// On a circular path, reaching the last node jumps back to node 0.
+		if ((path.isCircular==true)&&(path.nodes.Length-1==currentNodeIndex) && (transform.position-((Transform)path.nodes[currentNodeIndex]).position).magnitude<2f)
 		{
 			currentNodeIndex=0; 
 			objectToMoveTowards =path.nodes[currentNodeIndex]  ;

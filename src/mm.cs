@@ -28,7 +28,7 @@ public class mm : MonoBehaviour
 	void Update () 
 	{
 		//BACK BUTTON
-		if (Input.GetKey (KeyCode.Escape)) 
+		if (Input.GetKeyDown (KeyCode.Escape)) 
 		{
 			removeads.SetActive(false);
 			restore.SetActive(false);

@@ -64,9 +64,8 @@ public class pickpassenger : MonoBehaviour
 		if(objectivebar != null && UItext != null)
 			{
             UItext.text = uistring;
-			// returnChar marks line breaks in the inspector string; an empty returnChar makes
-			// Replace throw.
-			UItext.text = uistring.Replace(returnChar, "\n");
+			// returnChar marks line breaks in the inspector string; left empty, the text stays as written.
+			UItext.text = returnChar == string.Empty ? uistring : uistring.Replace(returnChar, "\n");
 			
 			objectivebar.SetActive(true);
 			objectivebar.GetComponent<destroyAfter>().destroyTime = 10;

@@ -46,7 +46,7 @@ public class pickpoint : MonoBehaviour
 					 if(objectivebar != null && UItext != null)
 						{
 						UItext.text = uistring;
-						UItext.text = uistring.Replace(returnChar, "\n");
+						UItext.text = returnChar == string.Empty ? uistring : uistring.Replace(returnChar, "\n");
 						
 						objectivebar.GetComponent<destroyAfter>().destroyTime = 10;
 						
@@ -78,7 +78,7 @@ public class pickpoint : MonoBehaviour
 			 if(objectivebar != null && UItext != null)
 			{
             UItext.text = uistring;
-			UItext.text = uistring.Replace(returnChar, "\n");
+			UItext.text = returnChar == string.Empty ? uistring : uistring.Replace(returnChar, "\n");
 			
 			objectivebar.GetComponent<destroyAfter>().destroyTime = 10;
 			

@@ -10,6 +10,6 @@ public class setstring : MonoBehaviour {
 	
 	void Update () {
 	// Reapplied every frame so edits to uistring show at once.
-	UItext.text = uistring.Replace(returnChar, "\n");
+	UItext.text = returnChar == string.Empty ? uistring : uistring.Replace(returnChar, "\n");
 	}
 }

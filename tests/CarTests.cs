@@ -71,6 +71,16 @@ public class CarTests : SceneTest {
 	}
 
 	[Fact]
+	public void ParkingWithoutABarStillClearsTheArea ()
+	{
+		GameObject done = Inactive ("Done");
+		ParkingCheck parking = ParkedCar (done, new GameObject ("Drive"));
+		parking.bar = parking.barBG = null;
+		Frames (4, 0.25f);
+		Assert.True (done.activeSelf);
+	}
+
+	[Fact]
 	public void DriveButtonShowsWhileThePlayerCarIsBelow ()
 	{
 		BasicRayCast ray = new GameObject ("Driver").AddComponent<BasicRayCast> ();
@@ -86,6 +96,11 @@ public class CarTests : SceneTest {
 		Assert.Equal (2, hits);
 
 		car.transform.position = new Vector3 (5, 0, 0);
+		GameObject road = Tagged ("Road");
+		road.AddComponent<BoxCollider> ();
+		Frames (1);
+		Assert.False (ray.Drivebtn.activeSelf);
+		road.SetActive (false);
 		Frames (2);
 		Assert.False (ray.Drivebtn.activeSelf);
 		Assert.Equal (1, ends);

@@ -86,6 +86,9 @@ public class ControlTests : SceneTest {
 		label.returnChar = "|";
 		Frames (1);
 		Assert.Equal ("Drive\nPark", label.UItext.text);
+		label.returnChar = string.Empty;
+		Frames (1);
+		Assert.Equal ("Drive|Park", label.UItext.text);
 	}
 
 	[Fact]

@@ -105,9 +105,13 @@ public class LevelTests : SceneTest {
 	{
 		GameManager.instance.LevelNumber = 1;
 		GameConstants.levelUnlockedNo = 3;
-		pickpoint point = Point ("Hotel", p => p.lastobjective = true);
+		pickpoint point = Point ("Hotel", p => {
+			p.lastobjective = true;
+			p.returnChar = string.Empty;
+		});
 		Frames (1);
 		Arrive (point);
+		Assert.Equal ("Hotel|reached", barText.text);
 		Assert.Equal ("completed", PlayerPrefs.GetString ("levelState"));
 		Assert.Equal (3, GameConstants.levelUnlockedNo);
 		Assert.Equal (0, PlayerPrefs.GetInt ("levelUnlockedNo"));
@@ -185,12 +189,18 @@ public class LevelTests : SceneTest {
 	[Fact]
 	public void SimPassengerVanishesOnlyWhenTheDriverTouchesIt ()
 	{
-		pickpassenger sim = Add<pickpassenger> ("Sim", p => p.sim = true);
+		pickpassenger sim = Add<pickpassenger> ("Sim", p => {
+			p.sim = true;
+			p.objectivebar = bar;
+			p.UItext = barText;
+			p.uistring = "Hop in";
+		});
 		Frames (1);
 		sim.gameObject.SendMessage ("OnCollisionEnter", new Collision (Tagged ("PlayerCar")));
 		Assert.True (sim.gameObject.activeSelf);
 		sim.gameObject.SendMessage ("OnCollisionEnter", new Collision (Tagged ("Driver")));
 		Assert.False (sim.gameObject.activeSelf);
+		Assert.Equal ("Hop in", barText.text);
 	}
 
 	static Transform Node (Transform parent, string name, float x, float z)
