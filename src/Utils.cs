@@ -49,14 +49,10 @@ public class Utils {
     }
 
     /// <summary>
-    /// Only X scale and X position change; the computed y is never applied.
+    /// Only X scale and X position change.
     /// </summary>
     public static void makeMultiresObject (Transform obj) {
-        float tempx,tempy;
-        tempx = obj.localScale.x;
-        tempy = obj.localScale.y;
-        float x = (tempx * (640.0f / 960.0f)) * Screen.width / Screen.height;
-        float y = (tempy * (960.0f / 640.0f)) * Screen.width / Screen.height;
+        float x = (obj.localScale.x * (640.0f / 960.0f)) * Screen.width / Screen.height;
         obj.localScale = new Vector3(x, obj.localScale.y, obj.localScale.z);
         float xPos = (obj.localPosition.x * (640.0f / 960.0f)) * Screen.width / Screen.height;
         obj.localPosition = new Vector3(xPos, obj.localPosition.y, obj.localPosition.z);
@@ -64,27 +60,17 @@ public class Utils {
     }
 
     public static float getMultiObjectX(Transform obj) {
-        float tempx;
-        tempx = obj.localScale.x;
-        float x = (tempx * (640.0f / 960.0f)) * Screen.width / Screen.height;
-        return x;
+        return (obj.localScale.x * (640.0f / 960.0f)) * Screen.width / Screen.height;
         
     }
 
     public static float getMultiObjectY(Transform obj) {
-        float tempy;
-        tempy = obj.localScale.y;
-        float y = (tempy * (960.0f / 640.0f)) * Screen.width / Screen.height;
-        return y;
+        return (obj.localScale.y * (960.0f / 640.0f)) * Screen.width / Screen.height;
         
     }
 
     public static float getMultiObjPosX(float x) {
-        	
-        float tempx;
-		tempx = x;
-        float x1 = (tempx * (640.0f / 960.0f)) * Screen.width / Screen.height;    
-        return x1;
+        return (x * (640.0f / 960.0f)) * Screen.width / Screen.height;
     }
 
 

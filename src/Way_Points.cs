@@ -42,7 +42,7 @@ public class Way_Points : MonoBehaviour
 		}
 		else
 		{ 
-		 currentNodeTrasform = path.nodes[currentNodeIndex]  as Transform;; 
+		 currentNodeTrasform = path.nodes[currentNodeIndex]; 
 		} 
 		
 		
@@ -57,7 +57,7 @@ public class Way_Points : MonoBehaviour
 		  // gives 0.1.
 		  float t1 = Mathf.Clamp01(turnSpeed * Time.deltaTime);
 		    
-		   transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(objectToMoveTowards.transform.position - transform.position), t1);
+		   transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(objectToMoveTowards.position - transform.position), t1);
 			
   		  // Also clamped to 1, so the object never moves more than 1 unit per frame whatever speed
   		  // is.
@@ -66,7 +66,7 @@ public class Way_Points : MonoBehaviour
             transform.position += transform.forward * t2;
 
              // Debugging the line to the node being followed
-            Debug.DrawLine(transform.position, objectToMoveTowards.transform.position, Color.cyan); 
+            Debug.DrawLine(transform.position, objectToMoveTowards.position, Color.cyan); 
 			
 			
 			//Changing path
@@ -79,7 +79,7 @@ public class Way_Points : MonoBehaviour
 		
 		// Distance is measured to path.nodes[currentNodeIndex], not to objectToMoveTowards, so a
 		// custom target is left only once the indexed node is reached.
-		if ((currentNodeIndex < path.nodes.Length - 1) && (transform.position-((Transform)path.nodes[currentNodeIndex]).position).magnitude<2f)
+		if ((currentNodeIndex < path.nodes.Length - 1) && (transform.position-path.nodes[currentNodeIndex].position).magnitude<2f)
         {
 			currentNodeIndex++;
 			
@@ -87,11 +87,11 @@ public class Way_Points : MonoBehaviour
 		}  
 		
 		// On a circular path, reaching the last node jumps back to node 0.
-		if ((path.isCircular==true)&&(path.nodes.Length-1==currentNodeIndex) && (transform.position-((Transform)path.nodes[currentNodeIndex]).position).magnitude<2f)
+		if ((path.isCircular==true)&&(path.nodes.Length-1==currentNodeIndex) && (transform.position-path.nodes[currentNodeIndex].position).magnitude<2f)
 		{
 			currentNodeIndex=0; 
 			objectToMoveTowards =path.nodes[currentNodeIndex]  ;
-			currentNodeTrasform = path.nodes[currentNodeIndex]  as Transform;
+			currentNodeTrasform = path.nodes[currentNodeIndex];
 		} 
 			
 	} 
@@ -114,7 +114,7 @@ public class Way_Points : MonoBehaviour
 		
 		objectToMoveTowards = path.nodes[currentNodeIndex]  ;
 		 
-		currentNodeTrasform = path.nodes[currentNodeIndex]  as Transform;; 
+		currentNodeTrasform = path.nodes[currentNodeIndex]; 
 		
 		follow = false;
 	}
@@ -138,9 +138,9 @@ public class Way_Points : MonoBehaviour
 				
 				currentNodeIndex =i; 
 				
-				objectToMoveTowards = path.nodes[i] as Transform;
+				objectToMoveTowards = path.nodes[i];
 		 
-		        currentNodeTrasform = objectToMoveTowards.transform; 
+		        currentNodeTrasform = objectToMoveTowards; 
 				
 				break; 
 			} 

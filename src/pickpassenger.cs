@@ -35,11 +35,8 @@ public class pickpassenger : MonoBehaviour
 		if(sim == false)
 		{
 			 GetComponent<Way_Points>().enabled = true;
-			  // The second Play call repeats the same clip; a thief then switches to the sprint
-			  // clip.
+			  // A thief then switches to the sprint clip.
 			  gameObject.GetComponent<Animation>().Play("Move_Walk225");
-			   
-			   gameObject.GetComponent<Animation>().Play("Move_Walk225");
 			   if(thief == true)
 			   {
 			   	 gameObject.GetComponent<Animation>().Play("Move_Sprint450");
@@ -63,7 +60,6 @@ public class pickpassenger : MonoBehaviour
 		
 		if(objectivebar != null && UItext != null)
 			{
-            UItext.text = uistring;
 			// returnChar marks line breaks in the inspector string; left empty, the text stays as written.
 			UItext.text = returnChar == string.Empty ? uistring : uistring.Replace(returnChar, "\n");
 			

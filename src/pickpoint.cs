@@ -37,7 +37,7 @@ public class pickpoint : MonoBehaviour
 	
 	void Start () 
 	{
-		Vechiles = GameObject.Find("VehicleManager").gameObject.transform.GetComponent<activatevechle>();
+		Vechiles = GameObject.Find("VehicleManager").GetComponent<activatevechle>();
 		
 		 if(textstart == true)
 				 {
@@ -45,7 +45,6 @@ public class pickpoint : MonoBehaviour
 					 
 					 if(objectivebar != null && UItext != null)
 						{
-						UItext.text = uistring;
 						UItext.text = returnChar == string.Empty ? uistring : uistring.Replace(returnChar, "\n");
 						
 						objectivebar.GetComponent<destroyAfter>().destroyTime = 10;
@@ -77,7 +76,6 @@ public class pickpoint : MonoBehaviour
 			
 			 if(objectivebar != null && UItext != null)
 			{
-            UItext.text = uistring;
 			UItext.text = returnChar == string.Empty ? uistring : uistring.Replace(returnChar, "\n");
 			
 			objectivebar.GetComponent<destroyAfter>().destroyTime = 10;
