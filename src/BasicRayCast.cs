@@ -13,7 +13,7 @@ public class BasicRayCast : MonoBehaviour
 	public Vector3 rayDirection = Vector3.zero;
 	public GameObject Drivebtn;
 	public Collider rayHitCollider;
-	bool triggerCheck1 = false;
+	bool wasHitting = false;
 	
 	public event System.Action <RaycastHit> Ray_Started_HittingCollider;
 	public event System.Action <RaycastHit> Ray_Ended_RayHittingCollider;
@@ -51,17 +51,17 @@ public class BasicRayCast : MonoBehaviour
 			{
 				Ray_Started_HittingCollider(rayHitInfo);
 			}
-			triggerCheck1 = true;
+			wasHitting = true;
         }
 	
 		else
 		{
 			rayHitCollider = null;
 			Drivebtn.SetActive(false);
-			// triggerCheck1 makes this fire once per run of hits, not on every empty frame.
-			if(triggerCheck1 && Ray_Ended_RayHittingCollider != null)
+			// wasHitting makes this fire once per run of hits, not on every empty frame.
+			if(wasHitting && Ray_Ended_RayHittingCollider != null)
 			{
-				triggerCheck1 = false;
+				wasHitting = false;
 				Ray_Ended_RayHittingCollider(rayHitInfo);
 			}
 		}

@@ -104,8 +104,8 @@ public class ScrollerDragScript : MonoBehaviour {
         transform.localPosition = new Vector3(0f,1f,0f);
     }
     private void OnMouseDragEvent(Vector2 touch) {
-        float r_ = 5f/10f;
-        float l_ = -0.5f;
+        float upperLimit = 0.5f;
+        float lowerLimit = -0.5f;
         
         Vector3 currentScreenPoint = new Vector3(Utils.getX(74f) ,touch.y,10);
         
@@ -115,8 +115,7 @@ public class ScrollerDragScript : MonoBehaviour {
         transform.position = currentPosition;
         // The clamp works in local space after the world move, so limits follow the parent; for
         // example a local Y of 0.8 becomes 0.5 and X and Z are reset to 0.
-        float temp  =Mathf.Clamp(transform.localPosition.y,l_,r_);
-        transform.localPosition = new Vector3(0f,temp,0f);
+        transform.localPosition = new Vector3(0f,Mathf.Clamp(transform.localPosition.y,lowerLimit,upperLimit),0f);
     }
     
     private void OnMouseEndedEvent(Vector3 touch) {

@@ -55,15 +55,15 @@ public class Way_Points : MonoBehaviour
         { 
 		  // Clamped to 0..1 so a long frame cannot overshoot the Slerp; e.g. turnSpeed 5 at 0.02 s
 		  // gives 0.1.
-		  float t1 = Mathf.Clamp01(turnSpeed * Time.deltaTime);
+		  float turnStep = Mathf.Clamp01(turnSpeed * Time.deltaTime);
 		    
-		   transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(objectToMoveTowards.position - transform.position), t1);
+		   transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(objectToMoveTowards.position - transform.position), turnStep);
 			
   		  // Also clamped to 1, so the object never moves more than 1 unit per frame whatever speed
   		  // is.
-  		  float t2 = Mathf.Clamp01(speed * Time.deltaTime);
+  		  float moveStep = Mathf.Clamp01(speed * Time.deltaTime);
     
-            transform.position += transform.forward * t2;
+            transform.position += transform.forward * moveStep;
 
              // Debugging the line to the node being followed
             Debug.DrawLine(transform.position, objectToMoveTowards.position, Color.cyan); 
